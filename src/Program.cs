@@ -11,7 +11,7 @@ namespace Client
             var textBox = new TextBox { ReadOnly = true };
             var com = new Com(textBox);
             textBox.KeyPress += (sender, e) => com.SendData(new[] { (byte) e.KeyChar });
-            com.Strart();
+            com.Start();
             Application.Run(new Form { Text = "Client", Controls = { textBox } });
             com.Stop();
         }

@@ -18,7 +18,7 @@ namespace Client
         {
             Thread.Sleep(500);
             com = new Com(textBox);
-            com.Strart();
+            com.Start();
         }
 
         public void Dispose()
